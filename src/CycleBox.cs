@@ -354,7 +354,7 @@ namespace GraphTest
       // Obliczenie całkowitej ilości ciepła pobranego/oddanego przez gaz
       for (i = 1; i <= TestCycle.PointCount; i++) {
         process = TestCycle.State[i].process;
-        if (process <= 0 || process > ProcessType.IZOBARIC) {
+        if (process <= 0 || process > ProcessType.ConstT) {
           MessageBox.Show("Invalid process " + i + " type", "CycleInfo()", MessageBoxButtons.OK, MessageBoxIcon.Error);
           return;
         }

@@ -138,8 +138,8 @@ namespace GraphTest
 
             processType = TestCycle.State[select].process;
 
-            if (processType < ProcessType.ConstP ||
-                processType > ProcessType.ConstV)
+            if (processType < ProcessType.ConstV ||
+                processType > ProcessType.ConstT)
             {
                 MessageBox.Show("Invalid process type", "ProcessInfo()", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

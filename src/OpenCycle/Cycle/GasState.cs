@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 namespace GraphTest {
-    public enum ProcessType { Undefined=0, ConstV, ConstP, ConstQ, ConstT, Isoline };
+    public enum ProcessType { Undefined=0, ConstV, ConstP, ConstQ, ConstT, Isoline, Defined, Any };
 
     public struct GasState {
         double temperature;
