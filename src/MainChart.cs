@@ -144,7 +144,7 @@ namespace GraphTest
         protected void ChangeUnits(VolumeUnits vu = VolumeUnits.dm3,
                                 PressureUnits pu = PressureUnits.atm)
         {
-            X.Count = (int)(Cycle.VolumeRange / 0.01);  //reset unit range
+            X.Count = (int)(Cycle.VolumeRange / 0.01 + 1e-6);  //reset unit range
             Cycle.VolumeRange = X.Count * 0.01;
             Cycle.VolumeUnit = vu;                   //no need to set it twice
             X.Range = Cycle.VolumeRange;
