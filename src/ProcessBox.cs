@@ -195,7 +195,7 @@ namespace GraphTest
             else
                 ValueW.Text = W.ToString(@"F0") + @" J";
 
-            deltaU = deltaT * Cycle.Cv;
+            deltaU = deltaT * Cycle.Cv * Cycle.GasQuantity;
             if (Math.Abs(deltaU) < 10.0)
                 ValueU.Text = deltaU.ToString(@"F1") + @" J";
             else
@@ -209,7 +209,7 @@ namespace GraphTest
 
             Cx = 0;
             if (deltaT != 0)
-                Cx = Math.Abs(Q / deltaT);
+                Cx = Math.Abs(Q / deltaT / Cycle.GasQuantity);
 
             switch (processType)
             {
