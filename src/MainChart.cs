@@ -263,9 +263,16 @@ namespace GraphTest
                         dV = V1 - isoV;
                         dP = P1 - isoP;
                         dist = Math.Sqrt(dV*dV + dP*dP);
-                        proj = dV*dP/dist;
-                        shift = dP*proj/dist;
-                        newV = V1 - shift;
+                        if (dist < 1e-07)
+                        {
+                            newV = V1;
+                        }
+                        else
+                        {
+                            proj = dV*dP/dist;
+                            shift = dP*proj/dist;
+                            newV = V1 - shift;
+                        }
                         newP = K / newV;
                     }
                     if (newV > 1d)
