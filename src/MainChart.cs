@@ -200,6 +200,7 @@ namespace GraphTest
         {
             InitializeComponent ();
             InitializeChartData ();
+            SetStyle(ControlStyles.Selectable, true);   //klawisz Delete (PreviewKeyDown) po kliknięciu wykresu
         }
 
         protected override void OnPaint(System.Windows.Forms.PaintEventArgs pe)
