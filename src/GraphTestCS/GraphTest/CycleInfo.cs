@@ -581,6 +581,10 @@ namespace GraphTest
             {
                 OpenFile = od.FileName;
                 MainBox.LoadCycleData(od.FileName);
+                CycleStatus();
+                ChangeChartWindowSetup(MainBox.TestCycle);
+                ChangeChartWindowViewSetup(MainBox.TestCycle);
+                selectedInfo = DisplayInfoWindow();
             }
             return;
         }
