@@ -62,7 +62,6 @@ namespace GraphTest
             this.AuxilaryWindow.TabIndex = 0;
             this.AuxilaryWindow.TabStop = false;
             this.AuxilaryWindow.TextFontSize = 14D;
-            this.AuxilaryWindow.Click += new System.EventHandler(this.AuxilaryWindow_Click);
             // 
             // AuxilaryChart
             // 
