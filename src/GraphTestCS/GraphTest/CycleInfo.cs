@@ -58,6 +58,8 @@ namespace GraphTest
         private void toolButtonSetup_Click(object sender, EventArgs e)
 		{
 			MainBox.ChangeSetupData();
+			CycleStatus();
+			selectedInfo = DisplayInfoWindow();
 			ChangeChartWindowSetup(MainBox.TestCycle);
 		}
 
