@@ -157,7 +157,7 @@ namespace GraphTest
 				energyValue = Math.Floor((energyValue + 5) / 10);
 				energyValue *= 10;
 			}
-			EnergyValue.Text = energyValue.ToString() + " kJ";
+			EnergyValue.Text = energyValue.ToString() + " J";
 		}
 
 		public void UpdatePointBox(int select = 0)

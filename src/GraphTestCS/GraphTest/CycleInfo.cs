@@ -460,16 +460,16 @@ namespace GraphTest
 				Status_HeatLabel.Text = " Q =";				//Tcl <>
 				if (labWQ < 0)								//Tcl <>
 				{											//Tcl <>
-					Status_WorkValue.Text = labWQ.ToString("F0") + "kJ";	//Tcl <>
-					Status_HeatValue.Text = compWQ.ToString("F0") + "kJ";	//Tcl <>
+					Status_WorkValue.Text = labWQ.ToString("F0") + "J";	//Tcl <>
+					Status_HeatValue.Text = compWQ.ToString("F0") + "J";	//Tcl <>
 					labWQ = -labWQ / compWQ * 100;			//Tcl <>
 					Status_EnergyLabel.Text = " η =";		//Tcl <>
 					Status_EnergyValue.Text = labWQ.ToString("F1") + "%"; //Tcl <>
 				}											//Tcl <>
 				else										//Tcl <>
 				{											//Tcl <>
-					Status_WorkValue.Text = compWork.ToString("F0") + "kJ";	//Tcl <>
-					Status_HeatValue.Text = compWQ.ToString("F0") + "kJ";	//Tcl <>
+					Status_WorkValue.Text = compWork.ToString("F0") + "J";	//Tcl <>
+					Status_HeatValue.Text = compWQ.ToString("F0") + "J";	//Tcl <>
 					labWQ = compWQ / compWork * 100;		//Tcl <>
 					Status_EnergyLabel.Text = " η =";		//Tcl <>
 					Status_EnergyValue.Text = labWQ.ToString("F1") + "%"; //Tcl <>
@@ -524,9 +524,9 @@ namespace GraphTest
 				Status_WorkLabel.Text = " W =";
 				Status_HeatLabel.Text = " Q =";
 				Status_EnergyLabel.Text = " ∆U =";
-				Status_WorkValue.Text = labWork.ToString("F0") + "kJ";
-				Status_HeatValue.Text = labHeat.ToString("F0") + "kJ";
-				Status_EnergyValue.Text = labenthalpy.ToString("F0") + "kJ";
+				Status_WorkValue.Text = labWork.ToString("F0") + "J";
+				Status_HeatValue.Text = labHeat.ToString("F0") + "J";
+				Status_EnergyValue.Text = labenthalpy.ToString("F0") + "J";
 			}
 		}
 

@@ -50,7 +50,7 @@ namespace GraphTest {
                 energy *= 10;
             }
 
-            EnergyValue.Text = energy.ToString() + " kJ";
+            EnergyValue.Text = energy.ToString() + " J";
         }
 
         public PointInfo() {
