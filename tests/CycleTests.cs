@@ -124,6 +124,7 @@ namespace GraphTest.Tests
         [Fact]
         public void PointBoxAndPointInfo_EditOnlyEndPointsOfOpenCycle()
         {
+            Cycle.GasQuantity = 2;                                               // U = n·Cv·T = 1,5·pV
             MainChart chart = Chart(A, B, C);
             chart.SelectObject(B);
             PointBox middle = new PointBox();
@@ -135,11 +136,14 @@ namespace GraphTest.Tests
             Assert.True(Find<NumericUpDown>(last, "VolumeBox").Enabled);
             Assert.False(Find<NumericUpDown>(last, "TemperatureBox").Enabled);   // izoterma B→C
             Assert.True(Find<Button>(last, "Remove").Enabled);
+            Assert.Equal("4500 J", Find<Label>(last, "EnergyValue").Text);
 
             Cycle.Selection = 2;
             Assert.False(Find<Button>(new PointInfo(), "Remove").Enabled);
             Cycle.Selection = 3;
-            Assert.True(Find<NumericUpDown>(new PointInfo(), "PressureBox").Enabled);
+            PointInfo info = new PointInfo();
+            Assert.True(Find<NumericUpDown>(info, "PressureBox").Enabled);
+            Assert.Equal("4500 J", Find<Label>(info, "EnergyValue").Text);
         }
 
         [Fact]

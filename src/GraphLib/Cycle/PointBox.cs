@@ -151,7 +151,7 @@ namespace GraphTest
 				if (TemperatureBox.Value == (Decimal)newT)
 					temperatureChanged = false;
 
-			double energyValue = (Int32)((Double)TemperatureBox.Value * Cycle.Cv + 0.5);
+			double energyValue = (Int32)((Double)TemperatureBox.Value * Cycle.Cv * Cycle.GasQuantity + 0.5);
 			if (energyValue > 1000)
 			{
 				energyValue = Math.Floor((energyValue + 5) / 10);

@@ -43,7 +43,7 @@ namespace GraphTest {
 
             TemperatureBox.Value = (decimal)GasState.Temperature(point.Y, point.X);
 
-            int energy = (int)((double)(TemperatureBox.Value) * Cycle.Cv + 0.5);
+            int energy = (int)((double)(TemperatureBox.Value) * Cycle.Cv * Cycle.GasQuantity + 0.5);
 
             if(energy > 1000) {
                 energy = (energy + 5) / 10;
