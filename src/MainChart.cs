@@ -131,9 +131,9 @@ namespace GraphTest
             }
             else
             {
-                state.EndP = TestCycle.State[select].p;
-                state.EndV = TestCycle.State[select].V;
-                state.EndT = TestCycle.State[select].T;
+                state.EndP = TestCycle.State[next].p;
+                state.EndV = TestCycle.State[next].V;
+                state.EndT = TestCycle.State[next].T;
             }
             state.W = TestCycle.State[select].W;
             state.Q = TestCycle.State[select].Q;

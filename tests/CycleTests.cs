@@ -175,6 +175,7 @@ namespace GraphTest.Tests
             Assert.True(chart.SelectObject(middle));
             Assert.Equal(process, chart.SelectedProcess);
             Assert.Equal(s.W, chart.GetProcessState(process).W);
+            Assert.Equal(e.V, chart.GetProcessState(process).EndV);
 
             Cycle.Selection = process;
             ProcessInfo info = new ProcessInfo();
