@@ -55,19 +55,19 @@ namespace GraphTest {
 
         public double AdiabateT(double V) {
             double p = this.pVconst / Math.Pow(V, Cycle.Gamma);
-            return this.nRT / p;
+            return p * V / Cycle.GasQuantity / Cycle.R;
         }
 
         public double AdiabateVT(double T) {
             double T2 = this.pVconst / (Cycle.GasQuantity * Cycle.R * T);
-            double V1 = Math.Pow(T2, 2 - Cycle.Gamma);
+            double V1 = Math.Pow(T2, 1 / (Cycle.Gamma - 1));
 
             return V1;
         }
 
         public double AdiabatePT(double T) {
             double T1 = Cycle.GasQuantity * Cycle.R * T;
-            double p1 = Math.Pow(T1, 3 - Cycle.Gamma) / Math.Pow(this.pVconst, 2 - Cycle.Gamma);
+            double p1 = Math.Pow(T1, Cycle.Gamma / (Cycle.Gamma - 1)) / Math.Pow(this.pVconst, 1 / (Cycle.Gamma - 1));
 
             return p1;
         }
