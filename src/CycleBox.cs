@@ -425,7 +425,7 @@ namespace GraphTest
         Info_W1.Text = "Praca pobrana prza gaz:";
         Text_W1.Text = Glist;
         Info_N1.Text = "Efektywność cyklu:";
-        Text_N1.Text = "η = Q/W = " + (100.0 * Qtake / Wneeded).ToString("F1") + "%";
+        Text_N1.Text = "η = Q/W = " + (100.0 * Qtake / Wgained).ToString("F1") + "%";
         Text_N2.Text = "Tak zdefiniowana efektywność oznacza";
         Text_N3.Text = "stosunek ilości ciepła przeniesionego";
         Text_N4.Text = "z obszaru chłodniejszego do cieplejszego";

@@ -858,6 +858,11 @@ namespace GraphTest
                 Uf += TestCycle.State[state].U;
                 state = next;
             }
+            ForwardData[data].X = (float)TestCycle.State[last].V;
+            ForwardData[data++].Y = 0f;
+            ForwardData[data].X = (float)TestCycle.State[first].V;
+            ForwardData[data++].Y = 0f;
+            UpdateItem(forwardIndex,ForwardData,data);
             //przemiany "wstecz" - od największej do najmniejszej objętości
             data = 0;
             state = last;

@@ -119,6 +119,13 @@ namespace GraphTest.Tests
             Assert.Equal("ABCDA: cykl prosty - silnik", Find<Label>(box, "CycleInfo1").Text);
             Assert.Equal("η = W/Q = " + (-100 * W / Q).ToString("F1") + "%", Find<Label>(box, "Text_N1").Text);
             Assert.Equal("w cyklu Carnota:  η = ΔT/T₀ = " + (200.0 / 3).ToString("F1") + "%", Find<Label>(box, "Text_N3").Text);
+
+            chart = Chart(A, D, C, B);                   // cykl odwrócony: Q pobrane = 2500 + 1500 J, efektywność Q/W netto
+            box.UpdateInfo();
+            Assert.Equal("ABCDA: cykl odwrócony - lodówka", Find<Label>(box, "CycleInfo1").Text);
+            Assert.Equal("η = Q/W = " + (100 * 4000 / -W).ToString("F1") + "%", Find<Label>(box, "Text_N1").Text);
+            int forward = (int)typeof(MainChart).GetField("forwardIndex", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(chart);
+            Assert.True(chart.ItemEnabled(forward));                             // pole pod przemianami ekspansji
         }
 
         [Fact]

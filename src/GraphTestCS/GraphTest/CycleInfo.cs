@@ -468,9 +468,9 @@ namespace GraphTest
 				}											//Tcl <>
 				else										//Tcl <>
 				{											//Tcl <>
-					Status_WorkValue.Text = compWork.ToString("F0") + "J";	//Tcl <>
+					Status_WorkValue.Text = labWQ.ToString("F0") + "J";	//Tcl <>
 					Status_HeatValue.Text = compWQ.ToString("F0") + "J";	//Tcl <>
-					labWQ = compWQ / compWork * 100;		//Tcl <>
+					labWQ = compWQ / labWQ * 100;		//Tcl <>
 					Status_EnergyLabel.Text = " η =";		//Tcl <>
 					Status_EnergyValue.Text = labWQ.ToString("F1") + "%"; //Tcl <>
 				}											//Tcl <>
