@@ -151,6 +151,16 @@ namespace GraphTest.Tests
             PointInfo info = new PointInfo();
             Assert.True(Find<NumericUpDown>(info, "PressureBox").Enabled);
             Assert.Equal("4500 J", Find<Label>(info, "EnergyValue").Text);
+
+            Chart(A, T2, Q3);                                                    // 60 dm³ na adiabacie T2→Q3: poniżej 0,1 atm
+            info = new PointInfo();
+            Find<NumericUpDown>(info, "VolumeBox").Value = 60;
+            Assert.True(Find<NumericUpDown>(info, "VolumeBox").Value < 60);
+            Chart(new PointF(0.004f, 25000f), new PointF(0.002f, 50000f));       // izoterma poniżej 1 dm³
+            Cycle.Selection = 2;
+            info = new PointInfo();
+            Find<NumericUpDown>(info, "PressureBox").Value = 2;
+            Assert.True(Find<NumericUpDown>(info, "PressureBox").Value < 2);
         }
 
         [Fact]

@@ -370,12 +370,22 @@ namespace GraphTest
 						point.Y = (float)(0.99999 * Cycle.PressureRange);
 						point.X = (float)P.AdiabateV(point.Y);
 					}
+					else if (point.Y < Pmin)
+					{
+						point.Y = (float)(1.00001 * Pmin);
+						point.X = (float)P.AdiabateV(point.Y);
+					}
 					break;
 				case ProcessType.ConstT:
 					point.Y = (float)P.IsothermeP(point.X);
 					if (point.Y > Cycle.PressureRange)
 					{
 						point.Y = (float)(0.99999 * Cycle.PressureRange);
+						point.X = (float)P.IsothermeV(point.Y);
+					}
+					else if (point.Y < Pmin)
+					{
+						point.Y = (float)(1.00001 * Pmin);
 						point.X = (float)P.IsothermeV(point.Y);
 					}
 					break;
@@ -436,12 +446,22 @@ namespace GraphTest
 						point.X = (float)(0.99999 * Cycle.VolumeRange);
 						point.Y = (float)P.AdiabateP(point.X);
 					}
+					else if (point.X < Vmin)
+					{
+						point.X = (float)(1.00001 * Vmin);
+						point.Y = (float)P.AdiabateP(point.X);
+					}
 					break;
 				case ProcessType.ConstT:
 					point.X = (float)P.IsothermeV(point.Y);
 					if (point.X > Cycle.VolumeRange)
 					{
 						point.X = (float)(0.99999 * Cycle.VolumeRange);
+						point.Y = (float)P.IsothermeP(point.X);
+					}
+					else if (point.X < Vmin)
+					{
+						point.X = (float)(1.00001 * Vmin);
 						point.Y = (float)P.IsothermeP(point.X);
 					}
 					break;

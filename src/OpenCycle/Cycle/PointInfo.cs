@@ -135,6 +135,10 @@ namespace GraphTest {
                         point.Y = (float)(0.99999 * Cycle.PressureRange);
                         point.X = (float)P.AdiabateV(point.Y);
                     }
+                    else if(point.Y < 10 * Cycle.PressurePrecision) {
+                        point.Y = (float)(1.00001 * 10 * Cycle.PressurePrecision);
+                        point.X = (float)P.AdiabateV(point.Y);
+                    }
                     break;
 
                 case ProcessType.ConstT:
@@ -142,6 +146,10 @@ namespace GraphTest {
 
                     if(point.Y > Cycle.PressureRange) {
                         point.Y = (float)(0.99999 * Cycle.PressureRange);
+                        point.X = (float)P.IsothermeV(point.Y);
+                    }
+                    else if(point.Y < 10 * Cycle.PressurePrecision) {
+                        point.Y = (float)(1.00001 * 10 * Cycle.PressurePrecision);
                         point.X = (float)P.IsothermeV(point.Y);
                     }
                     break;
@@ -181,6 +189,10 @@ namespace GraphTest {
                         point.X = (float)(0.99999 * Cycle.VolumeRange);
                         point.Y = (float)P.AdiabateP(point.X);
                     }
+                    else if(point.X < 10 * Cycle.VolumePrecision) {
+                        point.X = (float)(1.00001 * 10 * Cycle.VolumePrecision);
+                        point.Y = (float)P.AdiabateP(point.X);
+                    }
                     break;
 
                 case ProcessType.ConstT:
@@ -188,6 +200,10 @@ namespace GraphTest {
 
                     if(point.X > Cycle.VolumeRange) {
                         point.X = (float)(0.99999 * Cycle.VolumeRange);
+                        point.Y = (float)P.IsothermeP(point.X);
+                    }
+                    else if(point.X < 10 * Cycle.VolumePrecision) {
+                        point.X = (float)(1.00001 * 10 * Cycle.VolumePrecision);
                         point.Y = (float)P.IsothermeP(point.X);
                     }
                     break;
