@@ -55,7 +55,7 @@ namespace GraphTest {
 
         public double AdiabateT(double V) {
             double p = this.pVconst / Math.Pow(V, Cycle.Gamma);
-            return p * V / Cycle.GasQuantity / Cycle.R;
+            return Temperature(p, V);
         }
 
         public double AdiabateVT(double T) {
