@@ -560,26 +560,26 @@ namespace GraphTest
 
         public int DisplayInfoWindow()
         {
-            int 	commentInfo = 0; 		//Tcl <>
-            int 	processSelection = 0;	//Tcl <>
-            int 	pointSelection = 0; 	//Tcl <>
-            int 	localCommentInfo = 0;	//Tcl <>
+            int 	commentInfo = 0;
+            int 	processSelection = 0;
+            int 	pointSelection = 0;
+            int 	localCommentInfo = 0;
             Size	newSize = new Size();
             int     reval;
 
             if (timer1.Enabled) timer1.Stop();
-            processSelection = MainBox.SelectedProcess;      // Tcl <>
-            if (processSelection == 0)                 // Dla Tcl <>
-            {                                         // Dla Tcl <>
-                pointSelection = MainBox.SelectedPoint;      // Dla Tcl <>
-            }                                         // Dla Tcl <>
+            processSelection = MainBox.SelectedProcess;
+            if (processSelection == 0)
+            {
+                pointSelection = MainBox.SelectedPoint;
+            }
 
-            if (processSelection == 0 && pointSelection == 0)   //Dla Tcl <>
-            {                                                   //Dla Tcl <>
-                if (MainBox.IsClosed == true)//Dla Tcl <>
-                {                                               //Dla Tcl <>
-                    commentInfo = 1;                            //Dla Tcl <>
-                }                                       //Dla Tcl <>
+            if (processSelection == 0 && pointSelection == 0)
+            {
+                if (MainBox.IsClosed == true)
+                {
+                    commentInfo = 1;
+                }
                 else if (MainBox.LastPoint == 3)
                 {
                     localCommentInfo = 4;
@@ -592,10 +592,10 @@ namespace GraphTest
                 {
                     localCommentInfo = 2;
                 }
-                else                                                    //Dla Tcl <>
-                {                                               //Dla Tcl <>
-                    localCommentInfo = 1;                       //Dla Tcl <>
-                }                                               //Dla Tcl <>
+                else
+                {
+                    localCommentInfo = 1;
+                }
             }
 
             if (commentInfo == 0 && displayedCycleInfo != 0)
@@ -630,9 +630,9 @@ namespace GraphTest
             }
 
 
-            if (commentInfo != 0)                      //Dla Tcl <>
-            {                                         //Dla Tcl <>
-                processSelection = MainBox.SelectedProcess;    //Dla Tcl <>
+            if (commentInfo != 0)
+            {
+                processSelection = MainBox.SelectedProcess;
                 {
                     if (cycleInfoBox == null) cycleInfoBox = new CycleBox();
                     if (cycleInfoBox == null)
@@ -655,9 +655,9 @@ namespace GraphTest
                     return 0;
                 }
             }
-            else if (processSelection != 0)             //Dla Tcl <>
-            {                                         //Dla Tcl <>
-                processSelection = MainBox.SelectedProcess;    //Dla Tcl <>
+            else if (processSelection != 0)
+            {
+                processSelection = MainBox.SelectedProcess;
                 {
                     if (processData == null) processData = new ProcessBox();
                     if (processData == null)
@@ -681,9 +681,9 @@ namespace GraphTest
                     return 0;
                 }
             }
-            else if (pointSelection != 0)               //Dla Tcl <>
-            {                                         //Dla Tcl <>
-                processSelection = MainBox.SelectedProcess;    //Dla Tcl <>
+            else if (pointSelection != 0)
+            {
+                processSelection = MainBox.SelectedProcess;
                 {
                     if (pointInfoBox == null) pointInfoBox = new PointBox();
                     if (pointInfoBox == null)

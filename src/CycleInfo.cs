@@ -71,16 +71,16 @@ namespace GraphTest
         private void MainBox_ChartMouseDblClick(object sender, EventArgs e)
         {
             double x, y, temp;
-            ChartBox.ChartEventArgs cev = e as ChartBox.ChartEventArgs;   //Dla Tcl <>
+            ChartBox.ChartEventArgs cev = e as ChartBox.ChartEventArgs;
             if (!EnableDblClick) return;
             if(IsLeft)
             {
                 if (Drag > 0) Drag = 0;
                 IsLeft = false;
             }
-            x = cev.X;              //Dla Tcl <>
-            y = cev.Y;              //Dla Tcl <>
-            temp = GasState.Temperature(y, x);                         //Tcl <>
+            x = cev.X;
+            y = cev.Y;
+            temp = GasState.Temperature(y, x);
             PointF po = (PointF)new Point();
             po.X = (float)x;
             po.Y = (float)y;
@@ -108,13 +108,13 @@ namespace GraphTest
         private void MainBox_ChartMouseUp(object sender, EventArgs e)
         {
             double x, y, temp;
-            ChartBox.ChartEventArgs cev = e as ChartBox.ChartEventArgs;    //Dla Tcl <>
-            x = cev.X;              //Dla Tcl <>
-            y = cev.Y;              //Dla Tcl <>
-            temp = GasState.Temperature(y, x);                          //Tcl <>
-            PointF po = (PointF)new Point();           //Dla Tcl <>
-            po.X = (float)x;                           //Dla Tcl <>
-            po.Y = (float)y;                           //Dla Tcl <>
+            ChartBox.ChartEventArgs cev = e as ChartBox.ChartEventArgs;
+            x = cev.X;
+            y = cev.Y;
+            temp = GasState.Temperature(y, x);
+            PointF po = (PointF)new Point();
+            po.X = (float)x;
+            po.Y = (float)y;
             MainBox.Invalidate();
            
             Control c = sender as Control;
@@ -122,22 +122,22 @@ namespace GraphTest
             
             if(IsLeft)
             {
-                if (Drag > 0)                          //Tcl <>
-                {                                      //Tcl <>
-                    int s = MainBox.SelectedPoint;            //Tcl <>
-                    MainBox.ShadowPoint(0, new PointF());     //Tcl <>
-                    MainBox.UpdateObject(po);             //Tcl <>
-                    MainBox.SelectModifiedProcess(s);     //Tcl <>
-                    CycleStatus();                         //Tcl <>
-                    selectedInfo = DisplayInfoWindow();    //Tcl <>
-                    Drag = 0;                              //Tcl <>
-                }                                      //Tcl <>
-                else if (MainBox.SelectedPoint == 0 && MainBox.SelectedProcess == 0)    //Tcl <>
-                {                                      //Tcl <>
-                    MainBox.AddNewPoint(po);              //Tcl <>
-                    CycleStatus();                         //Tcl <>
-                    selectedInfo = DisplayInfoWindow();    //Tcl <>
-                }                                      //Tcl <>
+                if (Drag > 0)
+                {
+                    int s = MainBox.SelectedPoint;
+                    MainBox.ShadowPoint(0, new PointF());
+                    MainBox.UpdateObject(po);
+                    MainBox.SelectModifiedProcess(s);
+                    CycleStatus();
+                    selectedInfo = DisplayInfoWindow();
+                    Drag = 0;
+                }
+                else if (MainBox.SelectedPoint == 0 && MainBox.SelectedProcess == 0)
+                {
+                    MainBox.AddNewPoint(po);
+                    CycleStatus();
+                    selectedInfo = DisplayInfoWindow();
+                }
             }
             if(IsRight)
             {
@@ -206,12 +206,12 @@ namespace GraphTest
             }
             if (Cycle.Display == null) Cycle.Display = MainBox;
 
-            ChartBox.ChartEventArgs cev = e as ChartBox.ChartEventArgs;    //Dla Tcl <>
-            x = cev.X;              //Dla Tcl <>
-            y = cev.Y;              //Dla Tcl <>
-            GasState.Temperature(y, x);                     //Tcl <>
-            Start.X = (float)x;     //Dla Tcl <>
-            Start.Y = (float)y;     //Dla Tcl <>
+            ChartBox.ChartEventArgs cev = e as ChartBox.ChartEventArgs;
+            x = cev.X;
+            y = cev.Y;
+            GasState.Temperature(y, x);
+            Start.X = (float)x;
+            Start.Y = (float)y;
             Last.X = (float)x; Last.Y = (float)y;
 
 
@@ -223,55 +223,55 @@ namespace GraphTest
                 if (MainBox.SelectedProcess > 0) Selected = true;
                 po.X = (float)x;
                 po.Y = (float)y;
-                if (MainBox.SelectedPoint > 0)          //Dla Tcl <>        
-                {                                       //Dla Tcl <>
-                    int s = MainBox.SelectedPoint;      //Dla Tcl <>
-                    if (MainBox.SelectObject(po))       //Dla Tcl <>
-                    {                                   //Dla Tcl <>
-                        IsSelected = true;              //Dla Tcl <>
-                        if (MainBox.SelectedPoint == s && !MainBox.IsClosed)    //Dla Tcl <>
-                        {                                                       //Dla Tcl <>
-                            if (s == MainBox.LastPoint || s == 1) //Tcl <>
-                            {                                     //Dla Tcl <>
-                                po = MainBox.GetSelectedPoint();        // Dla Tcl <>
-                                MainBox.ShadowPoint(s, po);      // Dla Tcl <>
-                                c.Cursor = Cursors.SizeAll;      // Dla Tcl <>
-                                activeCursor = selectedCursor = 3; // Dla Tcl <>
-                                Drag = 1;                        // Dla Tcl <>
-                            }                                    //Dla Tcl <>
+                if (MainBox.SelectedPoint > 0)
+                {
+                    int s = MainBox.SelectedPoint;
+                    if (MainBox.SelectObject(po))
+                    {
+                        IsSelected = true;
+                        if (MainBox.SelectedPoint == s && !MainBox.IsClosed)
+                        {
+                            if (s == MainBox.LastPoint || s == 1)
+                            {
+                                po = MainBox.GetSelectedPoint();
+                                MainBox.ShadowPoint(s, po);
+                                c.Cursor = Cursors.SizeAll;
+                                activeCursor = selectedCursor = 3;
+                                Drag = 1;
+                            }
                         }       
 
                         SelectChartWindowPoint(MainBox.TestCycle, MainBox.SelectedPoint);
                         SelectChartWindowLine(MainBox.TestCycle, MainBox.SelectedProcess);
-                        CycleStatus();                          //Dla Tcl <>
-                        selectedInfo = DisplayInfoWindow();     //Dla Tcl <>
-                    }                                           // Dla Tcl <>
-                    else                                        // Dla Tcl <>
+                        CycleStatus();
+                        selectedInfo = DisplayInfoWindow();
+                    }
+                    else
                     {
                         SelectChartWindowPoint(MainBox.TestCycle, 0);
                         SelectChartWindowLine(MainBox.TestCycle, 0);
-                        IsSelected = false;                     // Dla Tcl <>
-                        MainBox.LostSelection = true;           // Dla Tcl <>
-                        CycleStatus();                          // Dla Tcl <>
-                        selectedInfo = DisplayInfoWindow();     // Dla Tcl <>
-                    }                                           // Dla Tcl <>
-                }                                   // Dla Tcl <>
-                else if (MainBox.SelectObject(po))  // Dla Tcl <>
-                {                                   // Dla Tcl <>
-                    SelectChartWindowPoint(MainBox.TestCycle, MainBox.SelectedPoint);
-                    SelectChartWindowLine(MainBox.TestCycle, MainBox.SelectedProcess);
-                    IsSelected = true;                      // Dla Tcl <>
-                    CycleStatus();                          // Dla Tcl <>
-                    selectedInfo = DisplayInfoWindow();     // Dla Tcl <>
+                        IsSelected = false;
+                        MainBox.LostSelection = true;
+                        CycleStatus();
+                        selectedInfo = DisplayInfoWindow();
+                    }
                 }
-                else    // Dla Tcl <>
+                else if (MainBox.SelectObject(po))
                 {
                     SelectChartWindowPoint(MainBox.TestCycle, MainBox.SelectedPoint);
                     SelectChartWindowLine(MainBox.TestCycle, MainBox.SelectedProcess);
-                    IsSelected = false;                  //Dla Tcl <>
-                    if(Selected) MainBox.LostSelection = true;    //Dla Tcl <>
-                    CycleStatus();                      // Dla Tcl <>
-                    selectedInfo = DisplayInfoWindow(); // Dla Tcl <>
+                    IsSelected = true;
+                    CycleStatus();
+                    selectedInfo = DisplayInfoWindow();
+                }
+                else
+                {
+                    SelectChartWindowPoint(MainBox.TestCycle, MainBox.SelectedPoint);
+                    SelectChartWindowLine(MainBox.TestCycle, MainBox.SelectedProcess);
+                    IsSelected = false;
+                    if(Selected) MainBox.LostSelection = true;
+                    CycleStatus();
+                    selectedInfo = DisplayInfoWindow();
                 }
             }
             if (cev.Button == MouseButtons.Right && EnableRightClick)
@@ -322,7 +322,7 @@ namespace GraphTest
             double x, y, temp;
             Control c = sender as Control;
             ChartBox.ChartEventArgs cev = e as ChartBox.ChartEventArgs;
-            x = cev.X; y = cev.Y;                       //Dla Tcl <>
+            x = cev.X; y = cev.Y;
 
             if(IsLeft)
             {
@@ -332,9 +332,9 @@ namespace GraphTest
                 }
                 Last.X = (float)x; Last.Y = (float)y;
             }
-            if (MainBox.IsPainting) return;              //Dla Tcl <>
+            if (MainBox.IsPainting) return;
 
-            PointF po = (PointF)new Point();             //Dla Tcl <>
+            PointF po = (PointF)new Point();
             po.X = (float)x; po.Y = (float)y;
 
 
@@ -344,18 +344,18 @@ namespace GraphTest
                 Drag--;
             }  
 
-            if (bUpdateStatus)     // This if is for Update_Status              //Tcl <>
-            {                                            //Tcl <>
-                return;                                  //Tcl <>
+            if (bUpdateStatus)     // This if is for Update_Status
+            {
+                return;
             } ;
             
-            if (Drag == 0)                            //Tcl <>
+            if (Drag == 0)
 			{
 				if(AnimateCursor)
 				{
 					if (MainBox.TestSelection(po))
 					{
-						if(activeCursor != 4) c.Cursor = Cursors.Hand; // Dla Tcl <>
+						if(activeCursor != 4) c.Cursor = Cursors.Hand;
 						activeCursor = 4;
 					}
 					else
@@ -373,38 +373,38 @@ namespace GraphTest
 				}
             }
 
-            if (MainBox.SelectedPoint > 0)           //Dla Tcl <>
-            {                                        //Dla Tcl <>
-                string s = new string((char)('A' + MainBox.SelectedPoint - 1), 1) + ": "; //Dla Tcl <>
-                Status_PointLabel.Text = s;          //Dla Tcl <>
+            if (MainBox.SelectedPoint > 0)
+            {
+                string s = new string((char)('A' + MainBox.SelectedPoint - 1), 1) + ": ";
+                Status_PointLabel.Text = s;
                 PointStatusColor(Color.Red);
-                if(Drag <= 0) po = MainBox.GetSelectedPoint(); //Dla Tcl <>
-            }                                        //Dla Tcl <>
-            else                                     //Dla Tcl <>
-            {                                        //Dla Tcl <>
-                Status_PointLabel.Text = "<> ";      //Dla Tcl <>
+                if(Drag <= 0) po = MainBox.GetSelectedPoint();
+            }
+            else
+            {
+                Status_PointLabel.Text = "<> ";
                 PointStatusColor(Color.Black);
-            }                                        //Dla Tcl <>
+            }
 
-            if (po.X > .05) po.X = (float)(po.X + 1E-7); //Dla Tcl <>
+            if (po.X > .05) po.X = (float)(po.X + 1E-7);
             x = po.X; y = po.Y;
             temp = GasState.Temperature(y, x);
-            Status_PressureValue.Text = Cycle.PressureToText(y); // Dla Tcl <>
-            Status_VolumeValue.Text = Cycle.VolumeToText(x);       // Dla Tcl <>
-			Status_TemperatureValue.Text = Cycle.TemperatureToText(temp); // Dla Tcl <> 
+            Status_PressureValue.Text = Cycle.PressureToText(y);
+            Status_VolumeValue.Text = Cycle.VolumeToText(x);
+			Status_TemperatureValue.Text = Cycle.TemperatureToText(temp);
 			bUpdateStatus = false;
 		}
 
         private void MainBox_ChartMouseDrag(object sender, EventArgs e)
         {
             double x, y, temp;
-            ChartBox.ChartEventArgs cev = e as ChartBox.ChartEventArgs;    //Dla Tcl <>
-            x = cev.X;              //Dla Tcl <>
-            y = cev.Y;              //Dla Tcl <>
-            temp = GasState.Temperature(y, x);          //Tcl <>
-            PointF po = (PointF)new Point();           //Dla Tcl <>
-            po.X = (float)x;                           //Dla Tcl <>
-            po.Y = (float)y;                           //Dla Tcl <>
+            ChartBox.ChartEventArgs cev = e as ChartBox.ChartEventArgs;
+            x = cev.X;
+            y = cev.Y;
+            temp = GasState.Temperature(y, x);
+            PointF po = (PointF)new Point();
+            po.X = (float)x;
+            po.Y = (float)y;
             MainBox.Invalidate();
         }
 
@@ -425,63 +425,63 @@ namespace GraphTest
 		
 		public void CycleStatus()
 		{
-			double  labWork = MainBox.Wf;					//Tcl <>
-			double  compWork = MainBox.Wr;				//Tcl <>
-			double  labHeat = MainBox.Qf;				//Tcl <>
-			double	compHeat = MainBox.Qr;				//Tcl <>
-            double	labWQ, compWQ;						//Tcl <>
-			int     summary = MainBox.ProcessSelection();         //Tcl <>
+			double  labWork = MainBox.Wf;
+			double  compWork = MainBox.Wr;
+			double  labHeat = MainBox.Qf;
+			double	compHeat = MainBox.Qr;
+            double	labWQ, compWQ;
+			int     summary = MainBox.ProcessSelection();
 			
-			if (summary < 1 || MainChart.ShowStatus == false)		//Tcl <>
-			{												//Tcl <>
-				if (StatusDisabled) return;				//Tcl <>
-				Status_SummaryLabel.Text = " ";			//Tcl <>
-				Status_WorkLabel.Text = " ";			//Tcl <>
-				Status_HeatLabel.Text = " ";			//Tcl <>
-				Status_EnergyLabel.Text = " ";			//Tcl <>
-				Status_WorkValue.Text = " ";			//Tcl <>
-				Status_HeatValue.Text = " ";			//Tcl <>
-				Status_EnergyValue.Text = " ";			//Tcl <>
-				StatusDisabled = true;					//Tcl <>
-			}                                             //Tcl <>
-			else if (summary < 6)							//TCl <>
-			{												//Tcl <>
+			if (summary < 1 || MainChart.ShowStatus == false)
+			{
+				if (StatusDisabled) return;
+				Status_SummaryLabel.Text = " ";
+				Status_WorkLabel.Text = " ";
+				Status_HeatLabel.Text = " ";
+				Status_EnergyLabel.Text = " ";
+				Status_WorkValue.Text = " ";
+				Status_HeatValue.Text = " ";
+				Status_EnergyValue.Text = " ";
+				StatusDisabled = true;
+			}
+			else if (summary < 6)
+			{
 				StatusDisabled = false;
-				ProcessStatus();							//Tcl <>
-			}												//Tcl <>
+				ProcessStatus();
+			}
 			else
 			{
-				labWQ = labWork + compWork;					//Tcl <>
-				compWQ = labHeat;							//Tcl <>
-				StatusDisabled = false;						//Tcl <>
+				labWQ = labWork + compWork;
+				compWQ = labHeat;
+				StatusDisabled = false;
 				ProcessStatusColor(Color.DarkGreen);
-                Status_SummaryLabel.Text = MainBox.ProcessLabel();											//Tcl <>
-				Status_WorkLabel.Text = " W =";				//Tcl <>
-				Status_HeatLabel.Text = " Q =";				//Tcl <>
-				if (labWQ < 0)								//Tcl <>
-				{											//Tcl <>
-					Status_WorkValue.Text = labWQ.ToString("F0") + "J";	//Tcl <>
-					Status_HeatValue.Text = compWQ.ToString("F0") + "J";	//Tcl <>
-					labWQ = -labWQ / compWQ * 100;			//Tcl <>
-					Status_EnergyLabel.Text = " η =";		//Tcl <>
-					Status_EnergyValue.Text = labWQ.ToString("F1") + "%"; //Tcl <>
-				}											//Tcl <>
-				else										//Tcl <>
-				{											//Tcl <>
-					Status_WorkValue.Text = labWQ.ToString("F0") + "J";	//Tcl <>
-					Status_HeatValue.Text = compWQ.ToString("F0") + "J";	//Tcl <>
-					labWQ = compWQ / labWQ * 100;		//Tcl <>
-					Status_EnergyLabel.Text = " η =";		//Tcl <>
-					Status_EnergyValue.Text = labWQ.ToString("F1") + "%"; //Tcl <>
-				}											//Tcl <>
-			}												//Tcl <>
+                Status_SummaryLabel.Text = MainBox.ProcessLabel();
+				Status_WorkLabel.Text = " W =";
+				Status_HeatLabel.Text = " Q =";
+				if (labWQ < 0)
+				{
+					Status_WorkValue.Text = labWQ.ToString("F0") + "J";
+					Status_HeatValue.Text = compWQ.ToString("F0") + "J";
+					labWQ = -labWQ / compWQ * 100;
+					Status_EnergyLabel.Text = " η =";
+					Status_EnergyValue.Text = labWQ.ToString("F1") + "%";
+				}
+				else
+				{
+					Status_WorkValue.Text = labWQ.ToString("F0") + "J";
+					Status_HeatValue.Text = compWQ.ToString("F0") + "J";
+					labWQ = compWQ / labWQ * 100;
+					Status_EnergyLabel.Text = " η =";
+					Status_EnergyValue.Text = labWQ.ToString("F1") + "%";
+				}
+			}
 		}
 
-		public void ProcessStatus()                       //Tcl <>
-		{                                                 //Dla Tcl <>
-			double	labWork = MainBox.W;				// Dla Tcl <>
-			double	labHeat = MainBox.Q;				// Dla Tcl <>
-			double	labenthalpy = labHeat - labWork;	// Dla Tcl <>
+		public void ProcessStatus()
+		{
+			double	labWork = MainBox.W;
+			double	labHeat = MainBox.Q;
+			double	labenthalpy = labHeat - labWork;
 
 			Color myColor = Color.DarkRed;
             int n = MainBox.ProcessSelection();
