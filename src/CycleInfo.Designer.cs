@@ -32,7 +32,7 @@ namespace GraphTest
         private ToolStripStatusLabel Status_HeatValue;
         private ToolStripStatusLabel Status_EnergyLabel;
         private ToolStripStatusLabel Status_EnergyValue;
-        private ToolStripButton toolStripButton2;
+        private ToolStripButton toolButtonClear;
         private ToolStripSeparator toolStripSeparator2;
         private SaveFileDialog saveFileDialog1;
         private OpenFileDialog openFileDialog1;
@@ -65,7 +65,7 @@ namespace GraphTest
 		private void InitializeComponent()
 		{
             this.components = new System.ComponentModel.Container();
-            ToolStripButton ViewSetup;
+            ToolStripButton toolButtonView;
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CycleInfo));
             this.Status_PressureLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.Status_PressureValue = new System.Windows.Forms.ToolStripStatusLabel();
@@ -92,7 +92,7 @@ namespace GraphTest
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.toolButtonOpen = new System.Windows.Forms.ToolStripButton();
             this.toolButtonSave = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton2 = new System.Windows.Forms.ToolStripButton();
+            this.toolButtonClear = new System.Windows.Forms.ToolStripButton();
             this.toolButtonSetup = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
@@ -101,7 +101,7 @@ namespace GraphTest
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
-            ViewSetup = new System.Windows.Forms.ToolStripButton();
+            toolButtonView = new System.Windows.Forms.ToolStripButton();
             this.StatusStrip.SuspendLayout();
             this.toolStripContainer1.ContentPanel.SuspendLayout();
             this.toolStripContainer1.TopToolStripPanel.SuspendLayout();
@@ -113,14 +113,14 @@ namespace GraphTest
             this.toolStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // ViewSetup
+            // toolButtonView
             // 
-            ViewSetup.Image = ((System.Drawing.Image)(resources.GetObject("ViewSetup.Image")));
-            ViewSetup.ImageTransparentColor = System.Drawing.Color.Magenta;
-            ViewSetup.Name = "ViewSetup";
-            ViewSetup.Size = new System.Drawing.Size(61, 22);
-            ViewSetup.Text = "Widok";
-            ViewSetup.Click += new System.EventHandler(this.toolStripButton4_Click);
+            toolButtonView.Image = ((System.Drawing.Image)(resources.GetObject("toolButtonView.Image")));
+            toolButtonView.ImageTransparentColor = System.Drawing.Color.Magenta;
+            toolButtonView.Name = "toolButtonView";
+            toolButtonView.Size = new System.Drawing.Size(61, 22);
+            toolButtonView.Text = "Widok";
+            toolButtonView.Click += new System.EventHandler(this.toolButtonView_Click);
             // 
             // Status_PressureLabel
             // 
@@ -449,9 +449,9 @@ namespace GraphTest
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolButtonOpen,
             this.toolButtonSave,
-            this.toolStripButton2,
+            this.toolButtonClear,
             this.toolButtonSetup,
-            ViewSetup,
+            toolButtonView,
             this.toolStripSeparator1,
             this.toolStripSeparator2});
             this.toolStrip1.Location = new System.Drawing.Point(3, 0);
@@ -478,14 +478,14 @@ namespace GraphTest
             this.toolButtonSave.Text = "Zapisz";
             this.toolButtonSave.Click += new System.EventHandler(this.toolButtonSave_Click);
             // 
-            // toolStripButton2
+            // toolButtonClear
             // 
-            this.toolStripButton2.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton2.Image")));
-            this.toolStripButton2.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton2.Name = "toolStripButton2";
-            this.toolStripButton2.Size = new System.Drawing.Size(72, 22);
-            this.toolStripButton2.Text = "Wyczyść";
-            this.toolStripButton2.Click += new System.EventHandler(this.toolStripButton2_Click);
+            this.toolButtonClear.Image = ((System.Drawing.Image)(resources.GetObject("toolButtonClear.Image")));
+            this.toolButtonClear.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolButtonClear.Name = "toolButtonClear";
+            this.toolButtonClear.Size = new System.Drawing.Size(72, 22);
+            this.toolButtonClear.Text = "Wyczyść";
+            this.toolButtonClear.Click += new System.EventHandler(this.toolButtonClear_Click);
             // 
             // toolButtonSetup
             // 

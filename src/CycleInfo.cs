@@ -481,7 +481,7 @@ namespace GraphTest
 		{
 			double	labWork = MainBox.W;
 			double	labHeat = MainBox.Q;
-			double	labenthalpy = labHeat - labWork;
+			double	labEnergy = labHeat - labWork;
 
 			Color myColor = Color.DarkRed;
             int n = MainBox.ProcessSelection();
@@ -518,7 +518,7 @@ namespace GraphTest
 			else
 			{
                 ProcessState ps = MainBox.GetProcessState(n);
-				labWork = ps.W; labHeat = ps.Q; labenthalpy = ps.U;
+				labWork = ps.W; labHeat = ps.Q; labEnergy = ps.U;
 				ProcessStatusColor(myColor);
                 Status_SummaryLabel.Text = MainBox.ProcessLabel();
 				Status_WorkLabel.Text = " W =";
@@ -526,11 +526,11 @@ namespace GraphTest
 				Status_EnergyLabel.Text = " ∆U =";
 				Status_WorkValue.Text = labWork.ToString("F0") + "J";
 				Status_HeatValue.Text = labHeat.ToString("F0") + "J";
-				Status_EnergyValue.Text = labenthalpy.ToString("F0") + "J";
+				Status_EnergyValue.Text = labEnergy.ToString("F0") + "J";
 			}
 		}
 
-        private void toolStripButton2_Click(object sender, EventArgs e)
+        private void toolButtonClear_Click(object sender, EventArgs e)
         {
             MainBox.ClearCycleData();
             MainBox.SelectedPoint = 0;
@@ -596,7 +596,7 @@ namespace GraphTest
 
         }
 
-        private void toolStripButton4_Click(object sender, EventArgs e)
+        private void toolButtonView_Click(object sender, EventArgs e)
         {
             MainBox.ChangeViewSetup();
             CycleStatus();

@@ -134,7 +134,7 @@ namespace GraphTest
                                 "\x2088",
                                 "\x2089",
                                 };
-            string ii;
+            string label;
 
             processType = TestCycle.State[select].process;
 
@@ -168,7 +168,7 @@ namespace GraphTest
             ValueV.Text = Cycle.VolumeToText(deltaV);
 
             W = 0;
-            ii = new String((char)('A' + select - 1), 1)
+            label = new String((char)('A' + select - 1), 1)
                  + @"→" + new String((char)('A' + next - 1), 1)
                  + @": ";
 
@@ -215,30 +215,30 @@ namespace GraphTest
             {
                 case ProcessType.ConstP:
                     if (deltaT > 0)
-                        ProcessLabel.Text = ii + @"ogrzewanie izobaryczne";
+                        ProcessLabel.Text = label + @"ogrzewanie izobaryczne";
                     else
-                        ProcessLabel.Text = ii + @"oziębianie izobaryczne";
+                        ProcessLabel.Text = label + @"oziębianie izobaryczne";
                     break;
                 case ProcessType.ConstT:
                     if (deltaV > 0)
-                        ProcessLabel.Text = ii + @"rozprężanie izotermiczne";
+                        ProcessLabel.Text = label + @"rozprężanie izotermiczne";
                     else
-                        ProcessLabel.Text = ii + @"sprężanie izotermiczne";
+                        ProcessLabel.Text = label + @"sprężanie izotermiczne";
                     break;
                 case ProcessType.ConstQ:
                     if (deltaV > 0)
-                        ProcessLabel.Text = ii + @"rozprężanie adiabatyczne";
+                        ProcessLabel.Text = label + @"rozprężanie adiabatyczne";
                     else
-                        ProcessLabel.Text = ii + @"sprężanie adiabatyczne";
+                        ProcessLabel.Text = label + @"sprężanie adiabatyczne";
                     break;
                 case ProcessType.ConstV:
                     if (deltaT > 0)
-                        ProcessLabel.Text = ii + @"ogrzewanie izochoryczne";
+                        ProcessLabel.Text = label + @"ogrzewanie izochoryczne";
                     else
-                        ProcessLabel.Text = ii + @"oziębianie izochoryczne";
+                        ProcessLabel.Text = label + @"oziębianie izochoryczne";
                     break;
                 default:
-                    ProcessLabel.Text = ii + @"?????";
+                    ProcessLabel.Text = label + @"?????";
                     break;
             }
 

@@ -352,7 +352,7 @@ namespace GraphTest.Tests
         public void CycleInfoResources_HoldToolbarImages()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(CycleInfo));
-            foreach (string name in new[] { "ViewSetup", "toolButtonOpen", "toolButtonSave", "toolStripButton2", "toolButtonSetup" })
+            foreach (string name in new[] { "toolButtonView", "toolButtonOpen", "toolButtonSave", "toolButtonClear", "toolButtonSetup" })
                 Assert.IsAssignableFrom<Image>(resources.GetObject(name + ".Image"));
         }
     }
