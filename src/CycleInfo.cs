@@ -550,7 +550,7 @@ namespace GraphTest
             SaveFileDialog sd = new SaveFileDialog();
 
             sd.FileName = SaveFile;
-            sd.DefaultExt = "pgd";
+            sd.DefaultExt = "cgd";
             sd.Filter ="Przemiany gazu doskonałego (*.cgd)|*.cgd|Wszystkie pliki (*.*)|*.*";
             sd.FilterIndex = 1;
             sd.RestoreDirectory = true;
@@ -574,7 +574,7 @@ namespace GraphTest
             OpenFileDialog od = new OpenFileDialog();
 
             od.FileName = OpenFile;
-            od.DefaultExt = "pgd";
+            od.DefaultExt = "cgd";
             od.Filter ="Przemiany gazu doskonałego (*.cgd)|*.cgd|Wszystkie pliki (*.*)|*.*";
             od.FilterIndex = 1;
 
