@@ -862,13 +862,13 @@ namespace GraphTest
 
             if (p0.X.Equals(float.NaN) && p1.X.Equals(float.NaN) && p0.Y==p1.Y)
             {
-                p0.X = (float)X.Origin;
-                p1.X = (float)X.Last;
+                p0.X = X.Origin;
+                p1.X = X.Last;
             }
             else if (p0.Y.Equals(float.NaN) && p1.Y.Equals(float.NaN) && p0.X==p1.X)
             {
-                p0.Y = (float)Y.Origin;
-                p1.Y = (float)Y.Last;
+                p0.Y = Y.Origin;
+                p1.Y = Y.Last;
             }
             g.DrawLine(p, p0.X, p0.Y, p1.X, p1.Y);
             if (line.Line==ChartItemLine.EndArrow || line.Line==ChartItemLine.DotEndArrow || line.Line==ChartItemLine.DashEndArrow)
@@ -1282,8 +1282,8 @@ namespace GraphTest
                     g.DrawLine(p1, p, q);
                 }
             }
-            p.X = (float)X.Origin;
-            q.X = (float)(X.Origin + X.Length);
+            p.X = X.Origin;
+            q.X = X.Origin + X.Length;
             for (int i = 0; i <= Y.Count; i++)
             {
                 if (Y.Mode != 0)
@@ -1300,7 +1300,7 @@ namespace GraphTest
             frame.Width = (int)(X.Range * X.Ratio);
             frame.Height = -(int)(Y.Range * Y.Ratio);
 
-            Font font = new Font("Arial",(float)axissizei);
+            Font font = new Font("Arial",axissizei);
             SizeF textSize;
 
             if (X.Enable && X.Number!=null && X.Format!=null)
@@ -1353,17 +1353,17 @@ namespace GraphTest
             int indx = lastItem;
             if (indx == 0)
             {
-                font =new Font("Arial",(float)textsizei);
+                font =new Font("Arial",textsizei);
                 g.DrawString(this.Name, font, Brushes.Red, position); 
                 return;
             }
 
             if (chartText != null && chartText!="")
             {
-                font=new Font("Arial",(float)textsizei);
+                font=new Font("Arial",textsizei);
                 textSize=g.MeasureString(chartText,font,100);
                 PointF point=new PointF();
-                point.Y = (float)(Y.Origin+Y.Length);
+                point.Y = Y.Origin+Y.Length;
                 point.X = X.Origin+X.Length-textSize.Width;
                 Brush fontcolor= new SolidBrush(textColor);
                 g.DrawString(chartText,font,fontcolor,point);

@@ -38,14 +38,14 @@ namespace GraphTest
             SizeF Label = new SizeF();
             for (int select = 1; select <= Maximum; select++)
             {
-                string name = new String((char)((int)'A' + select - 1), 1);
+                string name = new String((char)('A' + select - 1), 1);
                 processIndex[select] = CreateCurve("Process" + name, SegmentData, SegmentLength, Color.Blue,
                                                    2, ChartItemLine.Arrow);
                 Disable(processIndex[select]);
             }
             for (int select = 1; select <= Maximum; select++)
             {
-                string name = new String((char)((int)'A' + select - 1), 1);
+                string name = new String((char)('A' + select - 1), 1);
                 pointIndex[select] = CreatePoint("Point" + name, P, Color.Blue, ChartItemShape.FullSquare, 6);
                 Disable(pointIndex[select]);
                 labelIndex[select] = CreateText("State" + name, P, Label, Color.Blue, name, 8, ChartItemMode.Center);

@@ -565,7 +565,6 @@ namespace GraphTest
             int 	pointSelection = 0;
             int 	localCommentInfo = 0;
             Size	newSize = new Size();
-            int     reval;
 
             if (timer1.Enabled) timer1.Stop();
             processSelection = MainBox.SelectedProcess;
@@ -697,9 +696,7 @@ namespace GraphTest
                         newSize = SetBoxSize(newSize);
                         pointInfoBox.CheckBoxSize(newSize);
                         tableLayoutPanel1.Controls.Add(pointInfoBox, 1, commentRow);
-                        Point p = pointInfoBox.Location;
                         pointInfoBox.Anchor = ((AnchorStyles.Top | AnchorStyles.Left));
-                        Point q = pointInfoBox.Location;
                     }
                     if (pointSelection != displayedPointInfo)
                     {
@@ -745,9 +742,7 @@ namespace GraphTest
                     newSize = SetBoxSize(newSize);
                     commentBox.CheckBoxSize(newSize);
                     tableLayoutPanel1.Controls.Add(commentBox, 1, commentRow);
-                    Point p = commentBox.Location;
                     commentBox.Anchor = ((AnchorStyles.Top | AnchorStyles.Left));
-                    Point q = commentBox.Location;
                     displayedCommentInfo = localCommentInfo;
                 }
             }
@@ -760,7 +755,6 @@ namespace GraphTest
             bool noCommentBox = true;
             if (pointInfoBox != null || processData != null || cycleInfoBox != null) noCommentBox = false;
 
-            double xr, yr;
             Size size = new Size();
             if (tableLayoutPanel1.ColumnStyles[1].SizeType == SizeType.Percent)
             {
@@ -863,12 +857,9 @@ namespace GraphTest
         {
             if (processData != null)
             {
-                PointF p = (PointF)processData.Location;
-                SizeF s = (SizeF)processData.Size;
+                SizeF s = processData.Size;
                 SizeF r = new SizeF();
                 r.Width = s.Width / 240f; r.Height = s.Height / 240f;
-                Rectangle r1 = processData.ClientRectangle;
-                SizeF r2 = (SizeF)processData.ClientSize;
                 processData.Font = new Font(processData.Font.Name, (float)(8.25 * r.Height));
             }
         }

@@ -65,12 +65,10 @@ namespace GraphTest
 
         private void MainBox_ChartMouseClick(object sender, EventArgs e)
         {
-            ChartBox.ChartEventArgs cev = e as ChartBox.ChartEventArgs;
-            double x = cev.X, y = cev.Y;     
         }
         private void MainBox_ChartMouseDblClick(object sender, EventArgs e)
         {
-            double x, y, temp;
+            double x, y;
             ChartBox.ChartEventArgs cev = e as ChartBox.ChartEventArgs;
             if (!EnableDblClick) return;
             if(IsLeft)
@@ -80,8 +78,7 @@ namespace GraphTest
             }
             x = cev.X;
             y = cev.Y;
-            temp = GasState.Temperature(y, x);
-            PointF po = (PointF)new Point();
+            PointF po = new PointF();
             po.X = (float)x;
             po.Y = (float)y;
 
@@ -93,26 +90,19 @@ namespace GraphTest
 
         private void MainBox_ChartMouseEnter(object sender, EventArgs e)
         {
-            ChartBox.ChartEventArgs cev = e as ChartBox.ChartEventArgs;
-            double x = cev.X, y = cev.Y;
-            
         }
 
         private void MainBox_ChartMouseLeave(object sender, EventArgs e)
         {
-            ChartBox.ChartEventArgs cev = e as ChartBox.ChartEventArgs;
-            double x = cev.X, y = cev.Y;
-            
         }
 
         private void MainBox_ChartMouseUp(object sender, EventArgs e)
         {
-            double x, y, temp;
+            double x, y;
             ChartBox.ChartEventArgs cev = e as ChartBox.ChartEventArgs;
             x = cev.X;
             y = cev.Y;
-            temp = GasState.Temperature(y, x);
-            PointF po = (PointF)new Point();
+            PointF po = new PointF();
             po.X = (float)x;
             po.Y = (float)y;
             MainBox.Invalidate();
@@ -209,7 +199,6 @@ namespace GraphTest
             ChartBox.ChartEventArgs cev = e as ChartBox.ChartEventArgs;
             x = cev.X;
             y = cev.Y;
-            GasState.Temperature(y, x);
             Start.X = (float)x;
             Start.Y = (float)y;
             Last.X = (float)x; Last.Y = (float)y;
@@ -218,7 +207,7 @@ namespace GraphTest
             if (EnableLeftButton && cev.Button == MouseButtons.Left)
             {
                 IsLeft = true;
-                PointF po = (PointF)new Point();
+                PointF po = new PointF();
                 bool Selected = false;
                 if (MainBox.SelectedProcess > 0) Selected = true;
                 po.X = (float)x;
@@ -334,7 +323,7 @@ namespace GraphTest
             }
             if (MainBox.IsPainting) return;
 
-            PointF po = (PointF)new Point();
+            PointF po = new PointF();
             po.X = (float)x; po.Y = (float)y;
 
 
@@ -397,14 +386,6 @@ namespace GraphTest
 
         private void MainBox_ChartMouseDrag(object sender, EventArgs e)
         {
-            double x, y, temp;
-            ChartBox.ChartEventArgs cev = e as ChartBox.ChartEventArgs;
-            x = cev.X;
-            y = cev.Y;
-            temp = GasState.Temperature(y, x);
-            PointF po = (PointF)new Point();
-            po.X = (float)x;
-            po.Y = (float)y;
             MainBox.Invalidate();
         }
 
@@ -428,7 +409,6 @@ namespace GraphTest
 			double  labWork = MainBox.Wf;
 			double  compWork = MainBox.Wr;
 			double  labHeat = MainBox.Qf;
-			double	compHeat = MainBox.Qr;
             double	labWQ, compWQ;
 			int     summary = MainBox.ProcessSelection();
 			

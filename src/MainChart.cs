@@ -526,8 +526,8 @@ namespace GraphTest
                 return "";
             }
             int next = TestCycle.State[select].next;
-            string label = new String((char)((int)'A'+select-1),1) + "→" +
-                           new String((char)((int)'A'+next-1),1) + ":";
+            string label = new String((char)('A'+select-1),1) + "→" +
+                           new String((char)('A'+next-1),1) + ":";
             return label;
         }
 
@@ -2005,7 +2005,7 @@ namespace GraphTest
             //POZOSTAŁE DEFINICJE OBIEKTÓW WYKRESONYCH            
             for (int select=1; select<=Maximum; select++)           //liczba punktów pomiarowych
             {
-                string name = new String((char)((int)'A'+select-1),1);
+                string name = new String((char)('A'+select-1),1);
                 CurveName = "Volume"+name;
                 newIndex = CreateVerticalLine(CurveName,0,Color.FromArgb(128,Settings.Default.IsochoricColor),
                                               2,ChartItemLine.Normal);
@@ -2080,8 +2080,8 @@ namespace GraphTest
             Disable(reverseIndex);
             for (int select=1; select <=Maximum; select++)
             {
-                string CurveBase = "Work"+new String((char)((int)'A'+select-1),1)+
-                                   new String((char)((int)'A'+(select%Maximum)-1),1);
+                string CurveBase = "Work"+new String((char)('A'+select-1),1)+
+                                   new String((char)('A'+(select%Maximum)-1),1);
                 newIndex = CreatePoligon(CurveBase,ProcessData,DataLength,Color.FromArgb(64,Color.Blue),
                                          2,ChartItemLine.Normal);
                 if (newIndex <= 0)
@@ -2095,8 +2095,8 @@ namespace GraphTest
             }
             for (int select=1; select <=Maximum; select++)
             {
-                string CurveBase = "ProcessCurve"+new String((char)((int)'A'+select-1),1)+
-                                   new String((char)((int)'A'+(select%Maximum)-1),1);
+                string CurveBase = "ProcessCurve"+new String((char)('A'+select-1),1)+
+                                   new String((char)('A'+(select%Maximum)-1),1);
                 newIndex = CreateCurve(CurveBase,ProcessData,SegmentLength,Color.Blue,
                                        2,ChartItemLine.Arrow);
                 if (newIndex <= 0)
@@ -2105,8 +2105,8 @@ namespace GraphTest
                 }
                 D[select].segmentIndex = newIndex;
                 Disable(D[select].segmentIndex);
-                CurveBase = "ProcessLine"+new String((char)((int)'A'+select-1),1)+
-                            new String((char)((int)'A'+(select%Maximum)-1),1);
+                CurveBase = "ProcessLine"+new String((char)('A'+select-1),1)+
+                            new String((char)('A'+(select%Maximum)-1),1);
                 newIndex = CreateLine(CurveBase,P,P,Color.Blue,2,ChartItemLine.Arrow);
                 if (newIndex <= 0)
                 {
@@ -2117,7 +2117,7 @@ namespace GraphTest
             }
             for (int select=0; select<=Maximum; select++)
             {
-                CurveName = "Point"+new String((char)((int)'A'+select-1),1);
+                CurveName = "Point"+new String((char)('A'+select-1),1);
                 
                 newIndex = CreatePoint(CurveName,P,Color.Blue,ChartItemShape.FullSquare,6);
                 if (newIndex <= 0)
@@ -2147,7 +2147,7 @@ namespace GraphTest
                 }
                 else
                 {
-                    string name = new String((char)((int)'A'+select-1),1);
+                    string name = new String((char)('A'+select-1),1);
                     CurveName = "State"+name;
                     newIndex = CreateText(CurveName,P,Label,Color.Blue,name,8,ChartItemMode.Center);
                 }
@@ -2175,7 +2175,7 @@ namespace GraphTest
                 }
                 else
                 {
-                    string name = new String((char)((int)'A'+select-1),1);
+                    string name = new String((char)('A'+select-1),1);
                     CurveName = "Edit"+name;
                     newIndex = CreateText(CurveName,P,Label,fullRed,name,8,ChartItemMode.Center);
                 }
@@ -2668,7 +2668,6 @@ namespace GraphTest
             double Vmax = Cycle.VolumeRange;
             double pmin = Cycle.PressureRange/100;
             double pmax = Cycle.PressureRange;
-            double Tmax = Cycle.TemperatureRange;
             
             if (TestCycle.State[SelectedPoint].next != 0 && 
                 TestCycle.State[SelectedPoint].prev != 0)
@@ -3263,7 +3262,7 @@ namespace GraphTest
             Cdata.LimitV = openFile.ReadDouble();
             Cdata.LimitP = openFile.ReadDouble();
             Cdata.n = openFile.ReadDouble();
-            Cdata.Model = (int)openFile.ReadInt32();
+            Cdata.Model = openFile.ReadInt32();
             ShowConstT = openFile.ReadBoolean();
             ShowLabels = openFile.ReadBoolean();
             ChartWindow.ShowLabels = ShowLabels;

@@ -119,9 +119,7 @@ namespace GraphTest
 					savedV = point.X = (Single)((Double)VolumeBox.Value / Cycle.VolumeScale);
 					savedP = point.Y = (Single)((Double)PressureBox.Value / Cycle.PressureScale);
 
-					double adjusted = GasState.Temperature((double)point.Y, (double)point.X);
-
-					newT = adjusted;
+					newT = GasState.Temperature((double)point.Y, (double)point.X);
 				}
 				else
 				{

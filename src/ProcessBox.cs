@@ -24,10 +24,6 @@ namespace GraphTest
         public ProcessBox()
         {
             InitializeComponent();
-
-            SizeF c = this.Size;
-            Rectangle a = this.ClientRectangle;
-            SizeF b = this.ClientSize;
         }
 
         public SizeF DefaultSize
@@ -79,11 +75,7 @@ namespace GraphTest
 
             ChangingFont = true;
 
-            PointF p = this.Location;
             SizeF s = this.Size;
-
-            Rectangle r1 = this.ClientRectangle;
-            SizeF s1 = this.ClientSize;
 
             SizeF ratio = new System.Drawing.SizeF(1.0f, 1.0f);
 
@@ -94,11 +86,6 @@ namespace GraphTest
             }
 
             this.Font = new Font(this.Font.Name, (float)(FontSize * ratio.Height));
-
-            Rectangle r2 = this.ClientRectangle;
-            SizeF s2 = this.ClientSize;
-
-            float fs = this.Font.Size;
 
             ChangingFont = false;
         }
